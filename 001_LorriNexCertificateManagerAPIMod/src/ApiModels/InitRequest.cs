@@ -1,5 +1,5 @@
 using LorriNex.Core.Enums;
-using LorriNex.Core.Enums.CommonEnums;
+using static LorriNex.Core.Enums.CommonEnums;
 
 namespace LorriNex.CertificateManager.APIModels.ApiModels
 {

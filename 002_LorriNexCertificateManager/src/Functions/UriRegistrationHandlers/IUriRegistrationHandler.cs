@@ -1,0 +1,9 @@
+namespace LorriNex.CertificateManager.Functions.UriRegistrationHandlers
+{
+    public interface IUriRegistrationHandler
+    {
+        bool IsUriHandlerRegistered();
+
+        bool RegisterUriHandler(string appPath);
+    }
+}

@@ -1,0 +1,12 @@
+namespace LorriNex.CertificateManager.Models
+{
+    public enum MessageBoxButtons
+    {
+        Ok,
+        Cancel,
+        YesNo,
+        YesNoCancel,
+        YesCancel,
+        OkCancel
+    }
+}

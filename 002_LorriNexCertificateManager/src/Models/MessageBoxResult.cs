@@ -1,0 +1,10 @@
+namespace LorriNex.CertificateManager.Models
+{
+    public enum MessageBoxResult
+    {
+        Ok,
+        Cancel,
+        Yes,
+        No
+    }
+}

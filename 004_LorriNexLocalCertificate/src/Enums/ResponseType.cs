@@ -1,0 +1,9 @@
+namespace LorriNex.LocalCertificate.Enums
+{
+    public enum ResponseType
+    {
+        List,
+        Chain,
+        Sign
+    }
+}
