@@ -22,17 +22,17 @@ namespace LorriNex.CertificateManager.Functions.UriRegistrationHandlers
                 key.SetValue("", "URL:SelsaNia Protocol");
                 key.SetValue("URL Protocol", "SelsaNia");
 
-                var iconKey = key.CreateSubKey("DefaultIcon");
+                using var iconKey = key.CreateSubKey("DefaultIcon");
                 if (iconKey != null)
                 {
                     iconKey.SetValue("", appPath + "\\SelsaNia.exe");
 
-                    var openKey = key.CreateSubKey("shell\\open\\command");
+                    using var openKey = key.CreateSubKey("shell\\open\\command");
                     if (openKey != null)
                     {
                         // Windows replaces %1 with the full link, so the executable receives it as
                         // its first argument.
-                        openKey.SetValue("", appPath + "\\SelsaNia.exe %1");
+                        openKey.SetValue("", "\"" + appPath + "\\SelsaNia.exe\" \"%1\"");
                         return true;
                     }
                 }
