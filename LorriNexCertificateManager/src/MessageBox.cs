@@ -82,7 +82,7 @@ internal class MessageBox : Window
             }
 
 
-            TaskCompletionSource<MessageBoxResult>? tcs = new TaskCompletionSource<MessageBoxResult>();
+            TaskCompletionSource<MessageBoxResult> tcs = new TaskCompletionSource<MessageBoxResult>();
             msgBox.Closed += (_, __) => tcs.TrySetResult(res);
             if (parent != null)
             {
